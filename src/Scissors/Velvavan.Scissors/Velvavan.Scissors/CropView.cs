@@ -324,6 +324,21 @@ namespace Velvavan.Scissors
 				__this.Load (model);
 			}
 
+			[Register ("load", "(Ljava/lang/Object;)V", "GetLoad_Ljava_lang_Object_Handler")]
+			public virtual unsafe void Load (global::Java.Lang.Object model)
+			{
+				if (id_load_Ljava_lang_Object_ == IntPtr.Zero)
+					id_load_Ljava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "load", "(Ljava/lang/Object;)V");
+				try {
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_load_Ljava_lang_Object_, new JValue (model));
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "load", "(Ljava/lang/Object;)V"), new JValue (model));
+				} finally {
+				}
+			}
+
 			static IntPtr id_pickUsing_Landroid_app_Activity_I;
 			#pragma warning disable 0169
 			static Delegate cb_pickUsing_Landroid_app_Activity_I;
@@ -340,6 +355,21 @@ namespace Velvavan.Scissors
 				global::Velvavan.Scissors.CropView.Extensions __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropView.Extensions> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				global::Android.App.Activity activity = global::Java.Lang.Object.GetObject<global::Android.App.Activity> (native_activity, JniHandleOwnership.DoNotTransfer);
 				__this.PickUsing (activity, requestCode);
+			}
+
+			[Register ("pickUsing", "(Landroid/app/Activity;I)V", "GetPickUsing_Landroid_app_Activity_IHandler")]
+			public virtual unsafe void PickUsing (global::Android.App.Activity activity, int requestCode)
+			{
+				if (id_pickUsing_Landroid_app_Activity_I == IntPtr.Zero)
+					id_pickUsing_Landroid_app_Activity_I = JNIEnv.GetMethodID (class_ref, "pickUsing", "(Landroid/app/Activity;I)V");
+				try {
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_pickUsing_Landroid_app_Activity_I, new JValue (activity), new JValue (requestCode));
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "pickUsing", "(Landroid/app/Activity;I)V"), new JValue (activity), new JValue (requestCode));
+				} finally {
+				}
 			}
 
 			static IntPtr id_using_Lcom_velvavan_android_scissors_BitmapLoader_;
@@ -359,6 +389,21 @@ namespace Velvavan.Scissors
 				global::Velvavan.Scissors.IBitmapLoader bitmapLoader = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.IBitmapLoader> (native_bitmapLoader, JniHandleOwnership.DoNotTransfer);
 				IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Using (bitmapLoader));
 				return __ret;
+			}
+
+			[Register ("using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;", "GetUsing_Lcom_velvavan_android_scissors_BitmapLoader_Handler")]
+			public virtual unsafe global::Velvavan.Scissors.CropViewExtensions.LoadRequest Using (global::Velvavan.Scissors.IBitmapLoader bitmapLoader)
+			{
+				if (id_using_Lcom_velvavan_android_scissors_BitmapLoader_ == IntPtr.Zero)
+					id_using_Lcom_velvavan_android_scissors_BitmapLoader_ = JNIEnv.GetMethodID (class_ref, "using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;");
+				try {
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.LoadRequest> (JNIEnv.CallObjectMethod (Handle, id_using_Lcom_velvavan_android_scissors_BitmapLoader_, new JValue (bitmapLoader)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.LoadRequest> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;"), new JValue (bitmapLoader)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
 			}
 
 		}

@@ -79,6 +79,13 @@ namespace Velvavan.Scissors
 			__this.Load (model, imageView);
 		}
 
+		public unsafe void Load (global::Java.Lang.Object model, global::Android.Widget.ImageView imageView)
+		{
+			if (id_load_Ljava_lang_Object_Landroid_widget_ImageView_ == IntPtr.Zero)
+				id_load_Ljava_lang_Object_Landroid_widget_ImageView_ = JNIEnv.GetMethodID (class_ref, "load", "(Ljava/lang/Object;Landroid/widget/ImageView;)V");
+			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_load_Ljava_lang_Object_Landroid_widget_ImageView_, new JValue (model), new JValue (imageView));
+		}
+
 	}
 
 }

@@ -49,6 +49,21 @@ namespace Velvavan.Scissors {
 				return __ret;
 			}
 
+			[Register ("format", "(Landroid/graphics/Bitmap$CompressFormat;)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;", "GetFormat_Landroid_graphics_Bitmap_CompressFormat_Handler")]
+			public virtual unsafe global::Velvavan.Scissors.CropViewExtensions.CropRequest Format (global::Android.Graphics.Bitmap.CompressFormat format)
+			{
+				if (id_format_Landroid_graphics_Bitmap_CompressFormat_ == IntPtr.Zero)
+					id_format_Landroid_graphics_Bitmap_CompressFormat_ = JNIEnv.GetMethodID (class_ref, "format", "(Landroid/graphics/Bitmap$CompressFormat;)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;");
+				try {
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (JNIEnv.CallObjectMethod (Handle, id_format_Landroid_graphics_Bitmap_CompressFormat_, new JValue (format)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "format", "(Landroid/graphics/Bitmap$CompressFormat;)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;"), new JValue (format)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
+			}
+
 			static Delegate cb_into_Ljava_io_File_;
 			static IntPtr id_into_Ljava_io_File_;
 
@@ -65,6 +80,21 @@ namespace Velvavan.Scissors {
 				global::Java.IO.File file = global::Java.Lang.Object.GetObject<global::Java.IO.File> (native_file, JniHandleOwnership.DoNotTransfer);
 				var __ret = JNIEnv.ToLocalJniHandle (__this.Into (file));
 				return __ret;
+			}
+
+			[Register ("into", "(Ljava/io/File;)Ljava/util/concurrent/Future;", "GetInto_Ljava_io_File_Handler")]
+			public virtual unsafe global::Java.Util.Concurrent.IFuture Into (global::Java.IO.File file)
+			{
+				if (id_into_Ljava_io_File_ == IntPtr.Zero)
+					id_into_Ljava_io_File_ = JNIEnv.GetMethodID (class_ref, "into", "(Ljava/io/File;)Ljava/util/concurrent/Future;");
+				try {
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Java.Util.Concurrent.IFuture> (JNIEnv.CallObjectMethod (Handle, id_into_Ljava_io_File_, new JValue (file)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Java.Util.Concurrent.IFuture> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "into", "(Ljava/io/File;)Ljava/util/concurrent/Future;"), new JValue (file)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
 			}
 
 			public Task IntoAsync (Java.IO.File file)
@@ -88,6 +118,23 @@ namespace Velvavan.Scissors {
 				global::System.IO.Stream outputStream = global::Android.Runtime.OutputStreamInvoker.FromJniHandle (native_outputStream, JniHandleOwnership.DoNotTransfer);
 				var __ret = JNIEnv.ToLocalJniHandle (__this.Into (outputStream, closeWhenDone));
 				return __ret;
+			}
+
+			[Register ("into", "(Ljava/io/OutputStream;Z)Ljava/util/concurrent/Future;", "GetInto_Ljava_io_OutputStream_ZHandler")]
+			public virtual unsafe global::Java.Util.Concurrent.IFuture Into (global::System.IO.Stream outputStream, bool closeWhenDone)
+			{
+				if (id_into_Ljava_io_OutputStream_Z == IntPtr.Zero)
+					id_into_Ljava_io_OutputStream_Z = JNIEnv.GetMethodID (class_ref, "into", "(Ljava/io/OutputStream;Z)Ljava/util/concurrent/Future;");
+				IntPtr native_outputStream = global::Android.Runtime.OutputStreamAdapter.ToLocalJniHandle (outputStream);
+				try {
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Java.Util.Concurrent.IFuture> (JNIEnv.CallObjectMethod (Handle, id_into_Ljava_io_OutputStream_Z, new JValue (native_outputStream), new JValue (closeWhenDone)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Java.Util.Concurrent.IFuture> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "into", "(Ljava/io/OutputStream;Z)Ljava/util/concurrent/Future;"), new JValue (native_outputStream), new JValue (closeWhenDone)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+					JNIEnv.DeleteLocalRef (native_outputStream);
+				}
 			}
 
 			public Task IntoAsync (global::System.IO.Stream outputStream, bool closeWhenDone)
@@ -118,6 +165,21 @@ namespace Velvavan.Scissors {
 				global::Velvavan.Scissors.CropViewExtensions.CropRequest __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				var __ret = JNIEnv.ToLocalJniHandle (__this.Quality (quality));
 				return __ret;
+			}
+
+			[Register ("quality", "(I)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;", "GetQuality_IHandler")]
+			public virtual unsafe global::Velvavan.Scissors.CropViewExtensions.CropRequest Quality (int quality)
+			{
+				if (id_quality_I == IntPtr.Zero)
+					id_quality_I = JNIEnv.GetMethodID (class_ref, "quality", "(I)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;");
+				try {
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (JNIEnv.CallObjectMethod (Handle, id_quality_I, new JValue (quality)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "quality", "(I)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;"), new JValue (quality)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
 			}
 		}
 
@@ -159,6 +221,21 @@ namespace Velvavan.Scissors {
 				__this.Load (model);
 			}
 
+			[Register ("load", "(Ljava/lang/Object;)V", "GetLoad_Ljava_lang_Object_Handler")]
+			public virtual unsafe void Load (global::Java.Lang.Object model)
+			{
+				if (id_load_Ljava_lang_Object_ == IntPtr.Zero)
+					id_load_Ljava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "load", "(Ljava/lang/Object;)V");
+				try {
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_load_Ljava_lang_Object_, new JValue (model));
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "load", "(Ljava/lang/Object;)V"), new JValue (model));
+				} finally {
+				}
+			}
+
 			static Delegate cb_using_Lcom_velvavan_android_scissors_BitmapLoader_;
 			static IntPtr id_using_Lcom_velvavan_android_scissors_BitmapLoader_;
 
@@ -175,6 +252,21 @@ namespace Velvavan.Scissors {
 				global::Velvavan.Scissors.IBitmapLoader bitmapLoader = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.IBitmapLoader> (native_bitmapLoader, JniHandleOwnership.DoNotTransfer);
 				var __ret = JNIEnv.ToLocalJniHandle (__this.Using (bitmapLoader));
 				return __ret;
+			}
+
+			[Register ("using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;", "GetUsing_Lcom_velvavan_android_scissors_BitmapLoader_Handler")]
+			public virtual unsafe global::Velvavan.Scissors.CropViewExtensions.LoadRequest Using (global::Velvavan.Scissors.IBitmapLoader bitmapLoader)
+			{
+				if (id_using_Lcom_velvavan_android_scissors_BitmapLoader_ == IntPtr.Zero)
+					id_using_Lcom_velvavan_android_scissors_BitmapLoader_ = JNIEnv.GetMethodID (class_ref, "using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;");
+				try {
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.LoadRequest> (JNIEnv.CallObjectMethod (Handle, id_using_Lcom_velvavan_android_scissors_BitmapLoader_, new JValue (bitmapLoader)), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.LoadRequest> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;"), new JValue (bitmapLoader)), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
 			}
 		}
 
