@@ -142,7 +142,9 @@ public class Host {
                 }
                 return ref(Proxy.newProxyInstance(loader, types, (proxy, method, args) -> {
                     if (method.getDeclaringClass() == Object.class) {
-                        return method.getName().equals("equals") ? (Object) (proxy == args[0]) : (Object) System.identityHashCode(proxy);
+                        String name = method.getName();
+                        return name.equals("equals") ? (Object) (proxy == args[0])
+                                : name.equals("hashCode") ? (Object) System.identityHashCode(proxy) : "C# " + Arrays.toString(a);
                     }
                     List<String> fields = new ArrayList<>(List.of("cb", ref(proxy), method.getName(), signature(method)));
                     for (int i = 0; args != null && i < args.length; i++) {
