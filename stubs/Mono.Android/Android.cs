@@ -77,12 +77,3 @@ namespace Android.Graphics {
 		}
 	}
 }
-
-// CropView.cs names these namespaces in its usings and uses none of their types.
-namespace Android.OS {
-	internal class Namespace {}
-}
-
-namespace Android.Database {
-	internal class Namespace {}
-}

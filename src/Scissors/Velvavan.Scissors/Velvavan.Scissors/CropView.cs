@@ -1,14 +1,5 @@
 using System;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
-using Android.OS;
-using Android.Content;
-using Android.Util;
-using Android.Graphics;
-using Android.Database;
-using Java.Interop;
-using Java.Lang;
 
 namespace Velvavan.Scissors
 {

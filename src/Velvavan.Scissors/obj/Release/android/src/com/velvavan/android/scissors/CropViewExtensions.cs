@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Android.Runtime;
-using Java.Interop;
 
 namespace Velvavan.Scissors {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.velvavan.android.scissors']/class[@name='CropViewExtensions']"
