@@ -27,7 +27,7 @@ namespace Velvavan.Scissors
 		static IntPtr id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_;
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.velvavan.android.scissors']/class[@name='CropView']/constructor[@name='CropView' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
 		[Register (".ctor", "(Landroid/content/Context;)V", "")]
-		public CropView (global::Android.Content.Context p0)
+		public CropView (global::Android.Content.Context context)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)
@@ -38,21 +38,21 @@ namespace Velvavan.Scissors
 				id_ctor_Landroid_content_Context_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;)V");
 			if (GetType () != typeof (CropView)) {
 				SetHandle (
-						JNIEnv.StartCreateInstance (GetType (), "(Landroid/content/Context;)V", new JValue (p0)),
+						JNIEnv.StartCreateInstance (GetType (), "(Landroid/content/Context;)V", new JValue (context)),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_, new JValue (p0));
+				JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_, new JValue (context));
 				return;
 			}
 
 			SetHandle (
-					JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_, new JValue (p0)),
+					JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_, new JValue (context)),
 					JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_, new JValue (p0));
+			JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_, new JValue (context));
 		}
 
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.velvavan.android.scissors']/class[@name='CropView']/constructor[@name='CropView' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.util.AttributeSet']]"
 		[Register (".ctor", "(Landroid/content/Context;Landroid/util/AttributeSet;)V", "")]
-		public CropView (global::Android.Content.Context p0, global::Android.Util.IAttributeSet p1)
+		public CropView (global::Android.Content.Context context, global::Android.Util.IAttributeSet attrs)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)
@@ -63,16 +63,16 @@ namespace Velvavan.Scissors
 				id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Landroid/util/AttributeSet;)V");
 			if (GetType () != typeof (CropView)) {
 				SetHandle (
-						JNIEnv.StartCreateInstance (GetType (), "(Landroid/content/Context;Landroid/util/AttributeSet;)V", new JValue (p0), new JValue (p1)),
+						JNIEnv.StartCreateInstance (GetType (), "(Landroid/content/Context;Landroid/util/AttributeSet;)V", new JValue (context), new JValue (attrs)),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, new JValue (p0), new JValue (p1));
+				JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, new JValue (context), new JValue (attrs));
 				return;
 			}
 
 			SetHandle (
-					JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, new JValue (p0), new JValue (p1)),
+					JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, new JValue (context), new JValue (attrs)),
 					JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, new JValue (p0), new JValue (p1));
+			JNIEnv.FinishCreateInstance (Handle, id_ctor_Landroid_content_Context_Landroid_util_AttributeSet_, new JValue (context), new JValue (attrs));
 		}
 
 		static IntPtr id_getImageBitmap;
