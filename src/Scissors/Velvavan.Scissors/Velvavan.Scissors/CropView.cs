@@ -378,8 +378,7 @@ namespace Velvavan.Scissors
 			{
 				global::Velvavan.Scissors.CropView.Extensions __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropView.Extensions> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				global::Velvavan.Scissors.IBitmapLoader bitmapLoader = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.IBitmapLoader> (native_bitmapLoader, JniHandleOwnership.DoNotTransfer);
-				IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.Using (bitmapLoader));
-				return __ret;
+				return JNIEnv.ToLocalJniHandle (__this.Using (bitmapLoader));
 			}
 
 			[Register ("using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;", "GetUsing_Lcom_velvavan_android_scissors_BitmapLoader_Handler")]

@@ -44,7 +44,7 @@ namespace Velvavan.Scissors
 
 		public IBitmapLoaderInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
 		{
-			IntPtr local_ref = JNIEnv.GetObjectClass (((global::Java.Lang.Object) this).Handle);
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
 			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
@@ -81,7 +81,7 @@ namespace Velvavan.Scissors
 		{
 			if (id_load_Ljava_lang_Object_Landroid_widget_ImageView_ == IntPtr.Zero)
 				id_load_Ljava_lang_Object_Landroid_widget_ImageView_ = JNIEnv.GetMethodID (class_ref, "load", "(Ljava/lang/Object;Landroid/widget/ImageView;)V");
-			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_load_Ljava_lang_Object_Landroid_widget_ImageView_, new JValue (model), new JValue (imageView));
+			JNIEnv.CallVoidMethod (Handle, id_load_Ljava_lang_Object_Landroid_widget_ImageView_, new JValue (model), new JValue (imageView));
 		}
 
 	}

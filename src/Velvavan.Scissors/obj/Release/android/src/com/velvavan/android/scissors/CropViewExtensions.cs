@@ -44,8 +44,7 @@ namespace Velvavan.Scissors {
 			{
 				global::Velvavan.Scissors.CropViewExtensions.CropRequest __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				global::Android.Graphics.Bitmap.CompressFormat format = global::Java.Lang.Object.GetObject<global::Android.Graphics.Bitmap.CompressFormat> (native_format, JniHandleOwnership.DoNotTransfer);
-				var __ret = JNIEnv.ToLocalJniHandle (__this.Format (format));
-				return __ret;
+				return JNIEnv.ToLocalJniHandle (__this.Format (format));
 			}
 
 			[Register ("format", "(Landroid/graphics/Bitmap$CompressFormat;)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;", "GetFormat_Landroid_graphics_Bitmap_CompressFormat_Handler")]
@@ -77,8 +76,7 @@ namespace Velvavan.Scissors {
 			{
 				global::Velvavan.Scissors.CropViewExtensions.CropRequest __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				global::Java.IO.File file = global::Java.Lang.Object.GetObject<global::Java.IO.File> (native_file, JniHandleOwnership.DoNotTransfer);
-				var __ret = JNIEnv.ToLocalJniHandle (__this.Into (file));
-				return __ret;
+				return JNIEnv.ToLocalJniHandle (__this.Into (file));
 			}
 
 			[Register ("into", "(Ljava/io/File;)Ljava/util/concurrent/Future;", "GetInto_Ljava_io_File_Handler")]
@@ -115,8 +113,7 @@ namespace Velvavan.Scissors {
 			{
 				global::Velvavan.Scissors.CropViewExtensions.CropRequest __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				global::System.IO.Stream outputStream = global::Android.Runtime.OutputStreamInvoker.FromJniHandle (native_outputStream, JniHandleOwnership.DoNotTransfer);
-				var __ret = JNIEnv.ToLocalJniHandle (__this.Into (outputStream, closeWhenDone));
-				return __ret;
+				return JNIEnv.ToLocalJniHandle (__this.Into (outputStream, closeWhenDone));
 			}
 
 			[Register ("into", "(Ljava/io/OutputStream;Z)Ljava/util/concurrent/Future;", "GetInto_Ljava_io_OutputStream_ZHandler")]
@@ -162,8 +159,7 @@ namespace Velvavan.Scissors {
 			static IntPtr n_Quality_I (IntPtr jnienv, IntPtr native__this, int quality)
 			{
 				global::Velvavan.Scissors.CropViewExtensions.CropRequest __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.CropRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-				var __ret = JNIEnv.ToLocalJniHandle (__this.Quality (quality));
-				return __ret;
+				return JNIEnv.ToLocalJniHandle (__this.Quality (quality));
 			}
 
 			[Register ("quality", "(I)Lcom/velvavan/android/scissors/CropViewExtensions$CropRequest;", "GetQuality_IHandler")]
@@ -249,8 +245,7 @@ namespace Velvavan.Scissors {
 			{
 				global::Velvavan.Scissors.CropViewExtensions.LoadRequest __this = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.CropViewExtensions.LoadRequest> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 				global::Velvavan.Scissors.IBitmapLoader bitmapLoader = global::Java.Lang.Object.GetObject<global::Velvavan.Scissors.IBitmapLoader> (native_bitmapLoader, JniHandleOwnership.DoNotTransfer);
-				var __ret = JNIEnv.ToLocalJniHandle (__this.Using (bitmapLoader));
-				return __ret;
+				return JNIEnv.ToLocalJniHandle (__this.Using (bitmapLoader));
 			}
 
 			[Register ("using", "(Lcom/velvavan/android/scissors/BitmapLoader;)Lcom/velvavan/android/scissors/CropViewExtensions$LoadRequest;", "GetUsing_Lcom_velvavan_android_scissors_BitmapLoader_Handler")]
