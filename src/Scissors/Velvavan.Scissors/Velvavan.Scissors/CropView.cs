@@ -6,7 +6,7 @@ namespace Velvavan.Scissors
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.velvavan.android.scissors']/class[@name='CropView']"
 	[global::Android.Runtime.Register ("com/velvavan/android/scissors/CropView", DoNotGenerateAcw=true)]
 	public class CropView : global::Android.Widget.ImageView {
-		internal new static IntPtr java_class_handle;
+		internal static new IntPtr java_class_handle;
 		internal static IntPtr class_ref {
 			get {
 				return JNIEnv.FindClass ("com/velvavan/android/scissors/CropView", ref java_class_handle);
@@ -247,8 +247,8 @@ namespace Velvavan.Scissors
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.velvavan.android.scissors']/class[@name='CropView']/class[@name='Extensions']"
 		[global::Android.Runtime.Register ("com/velvavan/android/scissors/CropView$Extensions", DoNotGenerateAcw=true)]
 		public partial class Extensions : global::Java.Lang.Object {
-			new internal static IntPtr java_class_handle;
-			internal new static IntPtr class_ref {
+			internal static new IntPtr java_class_handle;
+			internal static new IntPtr class_ref {
 				get {
 					return JNIEnv.FindClass ("com/velvavan/android/scissors/CropView$Extensions", ref java_class_handle);
 				}

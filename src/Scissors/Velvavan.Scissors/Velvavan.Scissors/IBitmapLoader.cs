@@ -7,7 +7,7 @@ namespace Velvavan.Scissors
 	[Register ("com/velvavan/android/scissors/BitmapLoader", "", "Velvavan.Scissors.IBitmapLoaderInvoker")]
 	public interface IBitmapLoader : IJavaObject {
 
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.velvavan.android.scissors']/interface[@name='BitmapLoader']/method[@name='load' and count(parameter)=2 and parameter[1][@type='Java.Lang.Object'] and parameter[2][@type='android.widget.ImageView']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.velvavan.android.scissors']/interface[@name='BitmapLoader']/method[@name='load' and count(parameter)=2 and parameter[1][@type='java.lang.Object'] and parameter[2][@type='android.widget.ImageView']]"
 		[Register ("load", "(Ljava/lang/Object;Landroid/widget/ImageView;)V", "GetLoad_Ljava_lang_Object_Landroid_widget_ImageView_Handler:Velvavan.Scissors.IBitmapLoaderInvoker, Velvavan.Scissors")]
 		void Load (Java.Lang.Object model, Android.Widget.ImageView imageView);
 
